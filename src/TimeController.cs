@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class TimeController : MonoBehaviour {
+
+	// Set while the game is paused, won or failed.
+	public static bool isGamePaused;
+}
