@@ -107,7 +107,7 @@ public class AnimSceneController : MonoBehaviour {
 	}
 	void Update(){
 		if (isFade) {
-			if(fadePanel.transform.GetComponent<Image>().color.a < 255){
+			if(fadePanel.transform.GetComponent<Image>().color.a < 1){
 				Image theColor = fadePanel.transform.GetComponent<Image>();
 				theColor.color += new UnityEngine.Color(0,0,0,0.075f);
 			}

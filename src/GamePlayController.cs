@@ -31,6 +31,7 @@ public class GamePlayController : MonoBehaviour {
 		if (lvlNo == 0) {
 			PlayerPrefs.SetInt("LevelNo",1);
 			Application.LoadLevel (Application.loadedLevel);
+			return;
 		}
 		for(int i = 0; i < 10; i++){
 			levelObjects.transform.GetChild(i).gameObject.SetActive (false);
@@ -69,7 +70,7 @@ public class GamePlayController : MonoBehaviour {
 		if (lvlNo == unLockedLvl) {
 			PlayerPrefs.SetInt ("LevelOpen", PlayerPrefs.GetInt ("LevelOpen") + 1);
 		}
-		yield return new WaitForSeconds (1);
+		yield return new WaitForSecondsRealtime (1);
 		MoPubAds.showAd (MoPubAds._interstitialOnGpEndId);
 	}
 	

@@ -62,7 +62,7 @@ public class GamePlayUIController : MonoBehaviour {
 		unLockedLvl = PlayerPrefs.GetInt ("unLockedLevel");
 		lvlsImages.transform.GetChild (lvlNo - 1).gameObject.SetActive (true);
 		if (isFade) {
-			if(fadePanel.transform.GetComponent<Image>().color.a < 255){
+			if(fadePanel.transform.GetComponent<Image>().color.a < 1){
 				Image theColor = fadePanel.transform.GetComponent<Image>();
 				theColor.color += new Color(0,0,0,0.075f);
 			}

@@ -350,6 +350,7 @@ public class GameTests {
 		Assert.Equal ("Cash Reward: $0", Text ("PointsText"));
 		Assert.Equal ("Time Elapsed: 2 sec", Text ("TimeText"));
 		Assert.Equal (2, PlayerPrefs.GetInt ("LevelOpen"));
+		Assert.Contains ("ad: showAd gameplay-end", Play (null, "wait 1"));
 		PlayerPrefs.SetInt ("LevelOpen", 3);
 		Play ("GamePlay", "Exit OnTriggerEnter Bus", "wait 1");
 		Assert.True (On ("WinPanel"));

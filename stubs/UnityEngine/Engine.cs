@@ -5,6 +5,7 @@ namespace UnityEngine {
 
 	public static class Time {
 		public static float deltaTime, time, timeScale = 1;
+		internal static float unscaledTime;
 	}
 
 	public enum KeyCode { Escape, LeftArrow, RightArrow }
@@ -72,6 +73,11 @@ namespace UnityEngine {
 		internal float seconds;
 
 		public WaitForSeconds (float seconds) { this.seconds = seconds; }
+	}
+
+	// Counts the frames' real time, whatever the time scale.
+	public class WaitForSecondsRealtime : WaitForSeconds {
+		public WaitForSecondsRealtime (float seconds) : base (seconds) {}
 	}
 
 	// No Java runs here: each call prints what it would call.

@@ -14,6 +14,7 @@ namespace UnityEngine {
 			public float at;
 			public int frame;
 			public bool invoke;
+			public bool real;
 		}
 
 		public static List<GameObject> objects = new List<GameObject> ();
@@ -70,13 +71,14 @@ namespace UnityEngine {
 			frame++;
 			Time.deltaTime = 0.02f * Time.timeScale;
 			Time.time += Time.deltaTime;
+			Time.unscaledTime += 0.02f;
 			Each (b => !b.awake, b => { b.awake = true; Call (b, "Awake"); });
 			Each (b => b.enabled && !b.started, b => { b.started = true; Call (b, "Start"); });
 			input?.Invoke ();
 			Each (b => b.enabled && b.started, b => Call (b, "Update"));
 			Each (b => b.enabled && b.started, b => Call (b, "LateUpdate"));
 			foreach (Routine r in routines.ToArray ())
-				if (routines.Contains (r) && r.frame < frame && Time.time >= r.at - 0.0001f)
+				if (routines.Contains (r) && r.frame < frame && (r.real ? Time.unscaledTime : Time.time) >= r.at - 0.0001f)
 					Step (r);
 			if (next != null) {
 				string name = next;
@@ -109,7 +111,8 @@ namespace UnityEngine {
 				return;
 			}
 			WaitForSeconds wait = r.e.Current as WaitForSeconds;
-			r.at = Time.time + (wait == null ? 0 : wait.seconds);
+			r.real = wait is WaitForSecondsRealtime;
+			r.at = (r.real ? Time.unscaledTime : Time.time) + (wait == null ? 0 : wait.seconds);
 		}
 
 		// An exception in a script is printed and the frame goes on.
