@@ -17,7 +17,7 @@ public class TargetPod : MonoBehaviour
 	public GameObject[] arrowTargetL9;
 	public GameObject[] arrowTargetL10;
 	private int i;
-	private int b;
+	private int pod;
 		
 	void Start ()
 	{
@@ -29,50 +29,50 @@ public class TargetPod : MonoBehaviour
 		// Both values are read every frame, so a new "pod" index takes effect at once. A LevelNo
 		// outside 1 to 10 leaves the rotation unchanged. "pod" must be a valid index into that
 		// level's array.
-		int a = PlayerPrefs.GetInt ("LevelNo");
-		b = PlayerPrefs.GetInt ("pod");
+		int lvlNo = PlayerPrefs.GetInt ("LevelNo");
+		pod = PlayerPrefs.GetInt ("pod");
 		
-		if (a == 1) {
-			this.transform.LookAt (arrowTargetL1 [b].transform);
-			Debug.Log (a + " is lvl, b is " + b);
+		if (lvlNo == 1) {
+			this.transform.LookAt (arrowTargetL1 [pod].transform);
+			Debug.Log (lvlNo + " is lvl, b is " + pod);
 		}
-		if (a == 2) {
-			this.transform.LookAt (arrowTargetL2 [b].transform);
-			Debug.Log (a + " is lvl, b is " + b);
+		if (lvlNo == 2) {
+			this.transform.LookAt (arrowTargetL2 [pod].transform);
+			Debug.Log (lvlNo + " is lvl, b is " + pod);
 		}
-		if (a == 3) {
-			this.transform.LookAt (arrowTargetL3 [b].transform);
-			Debug.Log (a + " is lvl, b is " + b);
+		if (lvlNo == 3) {
+			this.transform.LookAt (arrowTargetL3 [pod].transform);
+			Debug.Log (lvlNo + " is lvl, b is " + pod);
 		}
-		if (a == 4) {
+		if (lvlNo == 4) {
 			
-			Debug.Log (a + " " + b);
-			this.transform.LookAt (arrowTargetL4 [b].transform);
-			Debug.Log (a + " is lvl, b is " + b);
+			Debug.Log (lvlNo + " " + pod);
+			this.transform.LookAt (arrowTargetL4 [pod].transform);
+			Debug.Log (lvlNo + " is lvl, b is " + pod);
 		}
-		if (a == 5) {
-			this.transform.LookAt (arrowTargetL5 [b].transform);
-			Debug.Log (a + " is lvl, b is " + b);
+		if (lvlNo == 5) {
+			this.transform.LookAt (arrowTargetL5 [pod].transform);
+			Debug.Log (lvlNo + " is lvl, b is " + pod);
 		}
-		if (a == 6) {
-			this.transform.LookAt (arrowTargetL6 [b].transform);
-			Debug.Log (a + " is lvl, b is " + b);
+		if (lvlNo == 6) {
+			this.transform.LookAt (arrowTargetL6 [pod].transform);
+			Debug.Log (lvlNo + " is lvl, b is " + pod);
 		}
-		if (a == 7) {
-			this.transform.LookAt (arrowTargetL7 [b].transform);
-			Debug.Log (a + " is lvl, b is " + b);
+		if (lvlNo == 7) {
+			this.transform.LookAt (arrowTargetL7 [pod].transform);
+			Debug.Log (lvlNo + " is lvl, b is " + pod);
 		}
-		if (a == 8) {
-			this.transform.LookAt (arrowTargetL8 [b].transform);
-			Debug.Log (a + " is lvl, b is " + b);
+		if (lvlNo == 8) {
+			this.transform.LookAt (arrowTargetL8 [pod].transform);
+			Debug.Log (lvlNo + " is lvl, b is " + pod);
 		}
-		if (a == 9) {
-			this.transform.LookAt (arrowTargetL9 [b].transform);
-			Debug.Log (a + " is lvl, b is " + b);
+		if (lvlNo == 9) {
+			this.transform.LookAt (arrowTargetL9 [pod].transform);
+			Debug.Log (lvlNo + " is lvl, b is " + pod);
 		}
-		if (a == 10) {
-			this.transform.LookAt (arrowTargetL10 [b].transform);
-			Debug.Log (a + " is lvl, b is " + b);
+		if (lvlNo == 10) {
+			this.transform.LookAt (arrowTargetL10 [pod].transform);
+			Debug.Log (lvlNo + " is lvl, b is " + pod);
 		}
 		
 	}
