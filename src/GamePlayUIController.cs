@@ -111,7 +111,7 @@ public class GamePlayUIController : MonoBehaviour {
 	}
 	public void ShowInsText(string ins, float time){
 		if (isTime) {
-			insText.text = ins.ToString();
+			insText.text = ins;
 		}
 		StartCoroutine (InsWait (time));
 	}

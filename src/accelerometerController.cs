@@ -9,7 +9,7 @@ public class accelerometerController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Only the x tilt is used, scaled by 1.5; a tilt of 0.4 steers 0.6.
-		VehicleControl.steerAmount = new Vector2(Input.acceleration.x,-Input.acceleration.z).x*1.5f;
+		VehicleControl.steerAmount = Input.acceleration.x*1.5f;
 		
 	}
 }
