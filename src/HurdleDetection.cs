@@ -11,7 +11,7 @@ public class HurdleDetection : MonoBehaviour {
 	public AudioClip crashS;
 	// Use this for initialization
 	void Start () {
-		health = 100;
+		health = maxHealth;
 	}
 	
 	// Update is called once per frame
@@ -39,7 +39,7 @@ public class HurdleDetection : MonoBehaviour {
 	public void Hit(int damage)
 	{
 		health -= damage;
-		healthBar.fillAmount = (float)health / (float)maxHealth;
+		healthBar.fillAmount = (float)health / maxHealth;
 		
 		if (health <= 0)
 		{
